@@ -5,6 +5,9 @@ public class AnimPerso : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
+		// Once a crash froze the run, the stun that Tilt started stays until the restart.
+		if(!Translantiate.canMove) return;
+
 		// Small dead zone of 0.004 per frame keeps the idle animation when the tilt barely moves
 		// the player.
 		if(Tilt.dir.x < -0.004){
