@@ -64,7 +64,7 @@ namespace UnityEngine
 			Input.key = null;
 		}
 
-		static MonoBehaviour[] Live() => GameObject.all.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
+		static MonoBehaviour[] Live() => GameObject.all.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
 		static bool Alive(MonoBehaviour b) => b.gameObject.activeSelf && GameObject.all.Contains(b.gameObject);
 	}
 
