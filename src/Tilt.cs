@@ -21,8 +21,7 @@ public class Tilt : MonoBehaviour {
 	public TextMesh score;
 
 	/// <summary>
-	/// Static so Translantiate segments share one ground speed; it is never reset here, so it keeps
-	/// growing across restarts.
+	/// Static so Translantiate segments share one ground speed; Start sets it back for each run.
 	/// </summary>
 	public static int vitesseSol = 13;
 
@@ -39,6 +38,8 @@ public class Tilt : MonoBehaviour {
 		RenderSettings.fog = true;
 		// Enables ground scrolling; a collision with an obstacle clears it to freeze the run.
 		Translantiate.canMove = true;
+		vitesseSol = 13;
+		isjumping = false;
 		points= PlayerPrefs.GetInt("points"); 
 		admob = GetComponent<AdMobPlugin>();
 		admob.HideBanner();
@@ -82,7 +83,8 @@ public class Tilt : MonoBehaviour {
 						Vector3 temp = transform.eulerAngles;
 						// Keeps the forward tilt between -5 and 35 degrees so the player cannot
 						// tip over.
-						temp.x = Mathf.Clamp (temp.x, -5, 35);
+						// eulerAngles reads 0 to 360, so a backward tilt is brought to a negative angle first.
+						temp.x = Mathf.Clamp (temp.x > 180 ? temp.x - 360 : temp.x, -5, 35);
 						transform.rotation = Quaternion.Euler (temp);
 		
 

@@ -69,6 +69,9 @@ public class GameTests
 		perso.rotation = Quaternion.Euler(new Vector3(50, 0, 0));
 		Run("wait 0.02");
 		Assert.Equal(35, perso.eulerAngles.x);
+		perso.rotation = Quaternion.Euler(new Vector3(-20, 0, 0));
+		Run("wait 0.02");
+		Assert.Equal(355, perso.eulerAngles.x);
 	}
 
 	[Fact]
@@ -136,6 +139,8 @@ public class GameTests
 		z = GameObject.Find("Sol").transform.position.z;
 		Run("wait 1");
 		Assert.Equal(z, GameObject.Find("Sol").transform.position.z);
+		Run("tap Restart");
+		Assert.Equal(13, Tilt.vitesseSol);
 	}
 
 	[Fact]
@@ -155,8 +160,9 @@ public class GameTests
 	public void RestartReloadsTheLevel()
 	{
 		Load("Game");
-		Run("wait 2", "hit Perso2 Obstacle", "tap Restart");
+		Run("wait 2", "space", "hit Perso2 Obstacle", "tap Restart");
 		Assert.Equal("Game", Application.loadedLevelName);
+		Assert.Equal("idle", Part<Animation>("boy1").clip);
 		Assert.Null(GameObject.Find("Restart"));
 		Assert.Equal("Score : 0", Part<TextMesh>("Score").text);
 		Assert.True(Translantiate.canMove);
