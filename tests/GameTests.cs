@@ -13,8 +13,6 @@ public class GameTests
 		Environment.SetEnvironmentVariable("PLAYERPREFS", prefs);
 		File.Delete(prefs);
 		GameObject.all.Clear();
-		Tilt.vitesseSol = 13;
-		Tilt.isjumping = false;
 		Input.acceleration = Vector3.zero;
 		Host.Register();
 	}
